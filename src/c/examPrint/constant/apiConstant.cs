@@ -1,0 +1,6 @@
+namespace examPrint.constant
+{
+    public class apiConstant
+    {
+    }
+}
