@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
-using PavoCardSdkNet;
 using examPrint.util;
 using examPrint.model;
 namespace examPrint
