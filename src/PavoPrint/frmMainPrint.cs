@@ -206,7 +206,7 @@ namespace examPrint
         {
             int CurrentCol = e.ColumnIndex; // 当前列
             int CurrentRow = e.RowIndex;    // 当前行
-            if (CurrentRow >= 0 && CurrentCol == 27)
+            if (CurrentRow >= 0 && CurrentCol == 0)
             {
                 if (dgvCardInfo.Rows[CurrentRow].Cells[CurrentCol].Value.Equals(true))
                 {
@@ -365,9 +365,9 @@ namespace examPrint
                 arr.Add(new listItem(String.Format("{0:D2}", i), String.Format("{0:D2}", i)));
             }
             cmbMonth.Items.Clear();
-            cmbMonth.DataSource = arr;
             cmbMonth.ValueMember = "id";
             cmbMonth.DisplayMember = "text";
+            cmbMonth.DataSource = arr;
             cmbMonth.SelectedIndex = 0;
         }
 
