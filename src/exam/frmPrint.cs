@@ -216,7 +216,7 @@ namespace examPrint
             imageGenHelper imgGenHelper = new imageGenHelper();
 
             imgGenHelper.s_fontPath = System.Windows.Forms.Application.StartupPath;
-            imgGenHelper.s_imgPath = System.Windows.Forms.Application.StartupPath + "\\image\\";
+            imgGenHelper.s_imgPath = System.Windows.Forms.Application.StartupPath + "/image/";
 
             if (this.rdoNewCard.Checked)
             {
@@ -265,7 +265,7 @@ namespace examPrint
                 Console.WriteLine("正在打印：" + card.name);
                 displayMsg("正在打印：" + card.name + "[" + card.IDNumber + "]");
 
-                string imgPath = System.Windows.Forms.Application.StartupPath + "\\image\\";
+                string imgPath = System.Windows.Forms.Application.StartupPath + "/image/";
                 Bitmap frontImage = null;
                 Bitmap photoImage = null;
                 Bitmap backImage = null;
@@ -546,7 +546,7 @@ namespace examPrint
 
         private void deletePrintFile()
         {
-            string path = System.Windows.Forms.Application.StartupPath + "\\image\\";
+            string path = System.Windows.Forms.Application.StartupPath + "/image/";
             if (Directory.Exists(path))
             {
                 string[] fileAndDir = Directory.GetFileSystemEntries(path);

@@ -169,7 +169,7 @@ namespace examPrint.util
                 SolidBrush sb = new SolidBrush(Color.Black);
                 //创建字体
                 System.Drawing.Text.PrivateFontCollection pfc = new System.Drawing.Text.PrivateFontCollection();
-                string fontPath = this.s_fontPath + "\\" + "SourceHanSansCN-Normal.ttf";
+                string fontPath = this.s_fontPath + "/" + "SourceHanSansCN-Normal.ttf";
                 pfc.AddFontFile(fontPath);
 
                 Font ft_bold_20 = new Font(pfc.Families[0], 25, FontStyle.Bold);
@@ -229,7 +229,7 @@ namespace examPrint.util
                 SolidBrush sb = new SolidBrush(Color.Black);
                 //创建字体
                 System.Drawing.Text.PrivateFontCollection pfc = new System.Drawing.Text.PrivateFontCollection();
-                string fontPath = this.s_fontPath + "\\" + "SourceHanSansCN-Normal.ttf";
+                string fontPath = this.s_fontPath + "/" + "SourceHanSansCN-Normal.ttf";
                 pfc.AddFontFile(fontPath);
 
                 Font ft_bold_20 = new Font(pfc.Families[0], 25, FontStyle.Bold);
@@ -282,7 +282,7 @@ namespace examPrint.util
                 SolidBrush sb = new SolidBrush(Color.Black);
                 //创建字体
                 System.Drawing.Text.PrivateFontCollection pfc = new System.Drawing.Text.PrivateFontCollection();
-                string fontPath = this.s_fontPath + "\\" + "SourceHanSansCN-Normal.ttf";
+                string fontPath = this.s_fontPath + "/" + "SourceHanSansCN-Normal.ttf";
                 pfc.AddFontFile(fontPath);
 
                 Font ft_bold_20 = new Font(pfc.Families[0], 25, FontStyle.Bold);
@@ -338,7 +338,7 @@ namespace examPrint.util
                 SolidBrush sb = new SolidBrush(Color.Black);
                 //创建字体
                 System.Drawing.Text.PrivateFontCollection pfc = new System.Drawing.Text.PrivateFontCollection();
-                string fontPath = this.s_fontPath + "\\" + "SourceHanSansCN-Normal.ttf";
+                string fontPath = this.s_fontPath + "/" + "SourceHanSansCN-Normal.ttf";
                 pfc.AddFontFile(fontPath);
 
                 Font ft_bold_20 = new Font(pfc.Families[0], 25, FontStyle.Bold);
@@ -402,7 +402,7 @@ namespace examPrint.util
                 SolidBrush sb = new SolidBrush(Color.Black);
                 //创建字体
                 System.Drawing.Text.PrivateFontCollection pfc = new System.Drawing.Text.PrivateFontCollection();
-                string fontPath = this.s_fontPath + "\\" +"SourceHanSansCN-Normal.ttf";
+                string fontPath = this.s_fontPath + "/" + "SourceHanSansCN-Normal.ttf";
                 pfc.AddFontFile(fontPath);
 
                 Font ft_bold_20 = new Font(pfc.Families[0], 25, FontStyle.Bold);
@@ -468,7 +468,7 @@ namespace examPrint.util
                 SolidBrush sb = new SolidBrush(Color.Black);
                 //创建字体
                 System.Drawing.Text.PrivateFontCollection pfc = new System.Drawing.Text.PrivateFontCollection();
-                string fontPath = this.s_fontPath + "\\" +"SourceHanSansCN-Normal.ttf";
+                string fontPath = this.s_fontPath + "/" + "SourceHanSansCN-Normal.ttf";
                 pfc.AddFontFile(fontPath);
 
                 Font ft_bold_20 = new Font(pfc.Families[0], 25, FontStyle.Bold);
@@ -523,7 +523,7 @@ namespace examPrint.util
                 SolidBrush sb = new SolidBrush(Color.Black);
                 //创建字体
                 System.Drawing.Text.PrivateFontCollection pfc = new System.Drawing.Text.PrivateFontCollection();
-                string fontPath = this.s_fontPath + "\\" + "SourceHanSansCN-Normal.ttf";
+                string fontPath = this.s_fontPath + "/" + "SourceHanSansCN-Normal.ttf";
                
                 pfc.AddFontFile(fontPath);
 
@@ -580,7 +580,7 @@ namespace examPrint.util
                 SolidBrush sb = new SolidBrush(Color.Black);
                 //创建字体
                 System.Drawing.Text.PrivateFontCollection pfc = new System.Drawing.Text.PrivateFontCollection();
-                string fontPath = this.s_fontPath + "\\" + "SourceHanSansCN-Normal.ttf";
+                string fontPath = this.s_fontPath + "/" + "SourceHanSansCN-Normal.ttf";
                 
                 pfc.AddFontFile(fontPath);
 
@@ -655,7 +655,7 @@ namespace examPrint.util
                 SolidBrush sb = new SolidBrush(Color.Black);
                 //创建字体
                 System.Drawing.Text.PrivateFontCollection pfc = new System.Drawing.Text.PrivateFontCollection();
-                string fontPath = this.s_fontPath + "\\" +"SourceHanSansCN-Normal.ttf";
+                string fontPath = this.s_fontPath + "/" + "SourceHanSansCN-Normal.ttf";
                 
                 pfc.AddFontFile(fontPath);
 
@@ -710,7 +710,7 @@ namespace examPrint.util
                 SolidBrush sb = new SolidBrush(Color.Black);
                 //创建字体
                 System.Drawing.Text.PrivateFontCollection pfc = new System.Drawing.Text.PrivateFontCollection();
-                string fontPath = this.s_fontPath + "\\" +"SourceHanSansCN-Normal.ttf";
+                string fontPath = this.s_fontPath + "/" + "SourceHanSansCN-Normal.ttf";
                 
                 pfc.AddFontFile(fontPath);
 
@@ -768,7 +768,7 @@ namespace examPrint.util
                 SolidBrush sb = new SolidBrush(Color.Black);
                 //创建字体
                 System.Drawing.Text.PrivateFontCollection pfc = new System.Drawing.Text.PrivateFontCollection();
-                string fontPath = this.s_fontPath + "\\" +"SourceHanSansCN-Normal.ttf";
+                string fontPath = this.s_fontPath + "/" + "SourceHanSansCN-Normal.ttf";
                 
                 pfc.AddFontFile(fontPath);
 
@@ -823,7 +823,7 @@ namespace examPrint.util
                 SolidBrush sb = new SolidBrush(Color.Black);
                 //创建字体
                 System.Drawing.Text.PrivateFontCollection pfc = new System.Drawing.Text.PrivateFontCollection();
-                string fontPath = this.s_fontPath + "\\" + "SourceHanSansCN-Normal.ttf";
+                string fontPath = this.s_fontPath + "/" + "SourceHanSansCN-Normal.ttf";
                
                 pfc.AddFontFile(fontPath);
 
@@ -877,7 +877,7 @@ namespace examPrint.util
                 SolidBrush sb = new SolidBrush(Color.Black);
                 //创建字体
                 System.Drawing.Text.PrivateFontCollection pfc = new System.Drawing.Text.PrivateFontCollection();
-                string fontPath = this.s_fontPath + "\\" + "SourceHanSansCN-Normal.ttf";
+                string fontPath = this.s_fontPath + "/" + "SourceHanSansCN-Normal.ttf";
                 
                 pfc.AddFontFile(fontPath);
 
@@ -1091,7 +1091,7 @@ namespace examPrint.util
                 SolidBrush sb = new SolidBrush(Color.Black);
                 //创建字体
                 System.Drawing.Text.PrivateFontCollection pfc = new System.Drawing.Text.PrivateFontCollection();
-                string fontPath = this.s_fontPath + "\\" + "SourceHanSansCN-Normal.ttf";
+                string fontPath = this.s_fontPath + "/" + "SourceHanSansCN-Normal.ttf";
                 pfc.AddFontFile(fontPath);
 
                 Font ft_bold_30 = new Font(pfc.Families[0], 28, FontStyle.Bold);
@@ -1141,7 +1141,7 @@ namespace examPrint.util
                 SolidBrush sb = new SolidBrush(Color.Black);
                 //创建字体
                 System.Drawing.Text.PrivateFontCollection pfc = new System.Drawing.Text.PrivateFontCollection();
-                string fontPath = this.s_fontPath + "\\" + "SourceHanSansCN-Normal.ttf";
+                string fontPath = this.s_fontPath + "/" + "SourceHanSansCN-Normal.ttf";
                 
                 pfc.AddFontFile(fontPath);
 

@@ -35,7 +35,7 @@ namespace examPrint.util
             StreamWriter sw = null;
             try
             {
-                string pathLogTxt = Application.StartupPath+@"\log\"+"log_"+DateTime.Now.Year.ToString()+"-"+DateTime.Now.Month.ToString()+"-"+DateTime.Now.Day.ToString()+".log";
+                string pathLogTxt = Application.StartupPath+"/log/"+"log_"+DateTime.Now.Year.ToString()+"-"+DateTime.Now.Month.ToString()+"-"+DateTime.Now.Day.ToString()+".log";
                 DirectoryInfo oParentDirectoryInfo = Directory.GetParent(pathLogTxt);
                 if (!oParentDirectoryInfo.Exists)
                 {
