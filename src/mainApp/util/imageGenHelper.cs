@@ -402,7 +402,7 @@ namespace examPrint.util
                 SolidBrush sb = new SolidBrush(Color.Black);
                 //创建字体
                 System.Drawing.Text.PrivateFontCollection pfc = new System.Drawing.Text.PrivateFontCollection();
-                string fontPath = this.s_fontPath + "/" + "SourceHanSansCN-Normal.ttf";
+                string fontPath = this.s_fontPath + "/" +"SourceHanSansCN-Normal.ttf";
                 pfc.AddFontFile(fontPath);
 
                 Font ft_bold_20 = new Font(pfc.Families[0], 25, FontStyle.Bold);
@@ -468,7 +468,7 @@ namespace examPrint.util
                 SolidBrush sb = new SolidBrush(Color.Black);
                 //创建字体
                 System.Drawing.Text.PrivateFontCollection pfc = new System.Drawing.Text.PrivateFontCollection();
-                string fontPath = this.s_fontPath + "/" + "SourceHanSansCN-Normal.ttf";
+                string fontPath = this.s_fontPath + "/" +"SourceHanSansCN-Normal.ttf";
                 pfc.AddFontFile(fontPath);
 
                 Font ft_bold_20 = new Font(pfc.Families[0], 25, FontStyle.Bold);
@@ -655,7 +655,7 @@ namespace examPrint.util
                 SolidBrush sb = new SolidBrush(Color.Black);
                 //创建字体
                 System.Drawing.Text.PrivateFontCollection pfc = new System.Drawing.Text.PrivateFontCollection();
-                string fontPath = this.s_fontPath + "/" + "SourceHanSansCN-Normal.ttf";
+                string fontPath = this.s_fontPath + "/" +"SourceHanSansCN-Normal.ttf";
                 
                 pfc.AddFontFile(fontPath);
 
@@ -710,7 +710,7 @@ namespace examPrint.util
                 SolidBrush sb = new SolidBrush(Color.Black);
                 //创建字体
                 System.Drawing.Text.PrivateFontCollection pfc = new System.Drawing.Text.PrivateFontCollection();
-                string fontPath = this.s_fontPath + "/" + "SourceHanSansCN-Normal.ttf";
+                string fontPath = this.s_fontPath + "/" +"SourceHanSansCN-Normal.ttf";
                 
                 pfc.AddFontFile(fontPath);
 
@@ -768,7 +768,7 @@ namespace examPrint.util
                 SolidBrush sb = new SolidBrush(Color.Black);
                 //创建字体
                 System.Drawing.Text.PrivateFontCollection pfc = new System.Drawing.Text.PrivateFontCollection();
-                string fontPath = this.s_fontPath + "/" + "SourceHanSansCN-Normal.ttf";
+                string fontPath = this.s_fontPath + "/" +"SourceHanSansCN-Normal.ttf";
                 
                 pfc.AddFontFile(fontPath);
 
