@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Reflection;
 using System.Windows.Forms;
+using examPrint.model;
 using examPrint.util;
 using Xunit;
 
@@ -20,6 +22,14 @@ namespace examPrint.Tests
         {
             string msg = string.Empty;
             Assert.True(serverApiHelper.LoginServer("admin", "123456", ref msg), msg);
+        }
+
+        public static List<cardInfo> CardsOf(string classCode)
+        {
+            List<cardInfo> cards = new List<cardInfo>();
+            string msg = string.Empty;
+            Assert.True(serverApiHelper.getCardInfo(common.userCode, classCode, "", ref msg, ref cards), msg);
+            return cards;
         }
 
         public static T Field<T>(object form, string name)

@@ -27,14 +27,6 @@ namespace examPrint.Tests
             Directory.Delete(imgPath, true);
         }
 
-        private static List<cardInfo> CardsOf(string classCode)
-        {
-            List<cardInfo> cards = new List<cardInfo>();
-            string msg = string.Empty;
-            Assert.True(serverApiHelper.getCardInfo(common.userCode, classCode, "", ref msg, ref cards), msg);
-            return cards;
-        }
-
         private imageGenHelper Generator(int cardType)
         {
             return new imageGenHelper { s_fontPath = AppDomain.CurrentDomain.BaseDirectory, s_imgPath = imgPath, s_cardType = cardType };
@@ -43,7 +35,7 @@ namespace examPrint.Tests
         [Fact]
         public void DialogListsOnlyTheTickedPeopleOnTheHiTiPrinter()
         {
-            List<cardInfo> cards = CardsOf("PX01");
+            List<cardInfo> cards = FormHelper.CardsOf("PX01");
             cards[0].boolSelected = true;
             cards[3].boolSelected = true;
             using (frmPrint dialog = new frmPrint { cardInfos = cards })
@@ -64,7 +56,7 @@ namespace examPrint.Tests
         [Fact]
         public void EachPersonTypeGetsItsLayersAndOnlySomeABack()
         {
-            List<cardInfo> cards = CardsOf("PX01");
+            List<cardInfo> cards = FormHelper.CardsOf("PX01");
             Generator(1).generateCertImg(cards);
             foreach (cardInfo card in cards)
             {
@@ -77,7 +69,7 @@ namespace examPrint.Tests
         [Fact]
         public void NationalQrCodeIsDrawnOnlyOnANewCardOfAPersonWithField1()
         {
-            cardInfo card = CardsOf("PX01").Single(c => c.field1 != "");
+            cardInfo card = FormHelper.CardsOf("PX01").Single(c => c.field1 != "");
             Assert.True(DarkPixelsInQrArea(card, 1) > 0);
             Assert.Equal(0, DarkPixelsInQrArea(card, 2));
         }
@@ -98,7 +90,7 @@ namespace examPrint.Tests
         [Fact]
         public void APrintedCardIsReportedIssued()
         {
-            cardInfo card = CardsOf("PX02").Single(c => c.name == "冯十二");
+            cardInfo card = FormHelper.CardsOf("PX02").Single(c => c.name == "冯十二");
             Generator(1).generateCertImg(new List<cardInfo> { card });
             string msg = string.Empty;
             Assert.True(printHelper.checkPrintstatus("HiTi CS-200e", ref msg));
@@ -112,7 +104,7 @@ namespace examPrint.Tests
             param.BackK.Dispose();
 
             Assert.True(serverApiHelper.saveCardInfo(common.userCode, card.testCode, card.IDNumber, card.classCode, ref msg), msg);
-            Assert.Equal("已制证", CardsOf("PX02").Single(c => c.name == "冯十二").status);
+            Assert.Equal("已制证", FormHelper.CardsOf("PX02").Single(c => c.name == "冯十二").status);
         }
 
         [Fact]

@@ -51,9 +51,7 @@ namespace examPrint.Tests
         public void CardInfoFetchesPhotosQrImagesAndThePlaceholderForNoPhoto()
         {
             FormHelper.LoginAsAdmin();
-            List<cardInfo> cards = new List<cardInfo>();
-            string msg = string.Empty;
-            Assert.True(serverApiHelper.getCardInfo(common.userCode, "PX01", "", ref msg, ref cards));
+            List<cardInfo> cards = FormHelper.CardsOf("PX01");
 
             cardInfo withPhoto = cards.Single(c => c.name == "李四");
             Assert.Equal(new byte[] { 0xFF, 0xD8 }, withPhoto.photoImgData.Take(2));
