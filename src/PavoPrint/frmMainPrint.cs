@@ -182,6 +182,7 @@ namespace examPrint
                         dgvCardInfo.DataSource = new BindingList<cardInfo>(notSendInfos);
                         txtSearchCnt.Text = notSendInfos.Count.ToString();
                     }
+                    srcList = ((BindingList<cardInfo>)dgvCardInfo.DataSource).ToList<cardInfo>();
                     iCheckData = 0;
                 }
                 else
@@ -238,6 +239,10 @@ namespace examPrint
             int CurrentCol = e.ColumnIndex;                 // 当前列
             int RowCount = dgvCardInfo.Rows.Count; // 除新行外，所有行数目
 
+            if (CurrentCol != 0)
+            {
+                return;
+            }
             if (iCheckData < RowCount)
             {
                 for (int i = 0; i < dgvCardInfo.Rows.Count; i++)
@@ -272,8 +277,7 @@ namespace examPrint
         {
             frmPrint prtPage = new frmPrint();
             BindingList<cardInfo> ptrList = (BindingList<cardInfo>)dgvCardInfo.DataSource;
-            srcList = ptrList.ToList<cardInfo>();
-            prtPage.cardInfos =  srcList;
+            prtPage.cardInfos =  ptrList.ToList<cardInfo>();
             prtPage.ShowDialog();
         }
         /// <summary>
@@ -294,14 +298,12 @@ namespace examPrint
             // 批次内查询
             if (rdoSub.Checked)
             {
-                if (dgvCardInfo.Rows.Count == 0)
+                if (srcList == null || srcList.Count == 0)
                 {
                     MessageBox.Show("请先获取培训班数据", "警告", MessageBoxButtons.OK,
                         MessageBoxIcon.Warning);
                     return;
                 }
-                BindingList<cardInfo> tempList = (BindingList<cardInfo>)dgvCardInfo.DataSource;
-                srcList = tempList.ToList<cardInfo>();
                 List<cardInfo> infoList = srcList.FindAll(item => item.IDNumber == txtIDNum.Text.Trim());
                 dgvCardInfo.DataSource = new BindingList<cardInfo>(infoList);
                 iCheckData = 0;

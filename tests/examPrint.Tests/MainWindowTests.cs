@@ -105,6 +105,9 @@ namespace examPrint.Tests
         public void IdSearchWithinTheBatchAndInTheWholeDatabase()
         {
             Click("btnGetData_Click");
+            Get<TextBox>("txtIDNum").Text = "110101198803033456";
+            Click("btnSearch_Click");
+            Assert.Equal(new[] { "王五" }, Grid().Select(c => c.name));
             Get<TextBox>("txtIDNum").Text = "110101199102022345";
             Click("btnSearch_Click");
             Assert.Equal(new[] { "PX01" }, Grid().Select(c => c.classCode));
@@ -141,6 +144,11 @@ namespace examPrint.Tests
             Assert.All(Grid(), c => Assert.True(c.boolSelected));
             Assert.True(makeCard.Enabled);
             FormHelper.Handle(form, "dgvCardInfo_ColumnHeaderMouseClick", new DataGridViewCellMouseEventArgs(0, -1, 5, 5, left));
+            Assert.DoesNotContain(Grid(), c => c.boolSelected);
+            Assert.False(makeCard.Enabled);
+
+            FormHelper.Handle(form, "dgvCardInfo_ColumnHeaderMouseClick", new DataGridViewCellMouseEventArgs(1, -1, 5, 5, left));
+            Assert.Equal("张三", Grid()[0].name);
             Assert.DoesNotContain(Grid(), c => c.boolSelected);
             Assert.False(makeCard.Enabled);
         }
