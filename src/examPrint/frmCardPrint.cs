@@ -53,7 +53,7 @@ namespace examPrint
             }
             rdoPrinter.Checked = true;
             initPrinter();
-            if (printHelper.checkPrintstatus(cmbPrinter.SelectedItem.ToString(), ref strPrinterStatus))
+            if (cmbPrinter.SelectedItem != null && printHelper.checkPrintstatus(cmbPrinter.SelectedItem.ToString(), ref strPrinterStatus))
             {
                 printerName = cmbPrinter.SelectedItem.ToString();
             }
@@ -295,8 +295,8 @@ namespace examPrint
                     case "8": //特种作业
                         saveKpyBmp(currCardInfo);//生成图片素材
                         frontBmp = (Bitmap)Image.FromFile(Application.StartupPath + "\\image\\" + currCardInfo.IDNumber + "_front.jpg");
-                        photoBmp = (Bitmap)Image.FromFile(Application.StartupPath + "\\image\\" + currCardInfo.IDNumber + "_photo.jpg");
-                        backBmp = (Bitmap)Image.FromFile(Application.StartupPath + "\\image\\" + currCardInfo.IDNumber + "_back.jpg");
+                        photoBmp = (Bitmap)Image.FromFile(Application.StartupPath + "\\image\\" + currCardInfo.IDNumber + "_photo.bmp");
+                        backBmp = (Bitmap)Image.FromFile(Application.StartupPath + "\\image\\" + currCardInfo.IDNumber + "_back.bmp");
                         printParameter.FrontBGR = photoBmp;
                         printParameter.FrontK = frontBmp;
                         printParameter.BackK = backBmp;
@@ -426,7 +426,7 @@ namespace examPrint
                 Console.WriteLine("线程状态：" + makeBrakFlag.ToString());
                 if (makeBrakFlag == true)  //恢复状态
                 {
-                    if (threadPrint.ThreadState == System.Threading.ThreadState.SuspendRequested || threadPrint.ThreadState == System.Threading.ThreadState.Suspended)
+                    if ((threadPrint.ThreadState & (System.Threading.ThreadState.SuspendRequested | System.Threading.ThreadState.Suspended)) != 0)
                     {
                         Console.WriteLine("恢复");
                         threadPrint.Resume();
@@ -436,7 +436,7 @@ namespace examPrint
                 }
                 else //暂停状态
                 {
-                    if (threadPrint.ThreadState == System.Threading.ThreadState.Running)
+                    if (threadPrint.IsAlive && (threadPrint.ThreadState & (System.Threading.ThreadState.SuspendRequested | System.Threading.ThreadState.Suspended)) == 0)
                     {
                         Console.WriteLine("暂停");
                         threadPrint.Suspend();
@@ -1052,7 +1052,7 @@ namespace examPrint
                 g.DrawImage(qrCode_bmp, 735, 390, 180, 180);
                 //结束保存临时背景图片文件
                 g.Dispose();
-                backG.Save(Application.StartupPath + "\\image\\" + currCardInfo.IDNumber + "_photo.jpg", ImageFormat.Jpeg);
+                backG.Save(Application.StartupPath + "\\image\\" + currCardInfo.IDNumber + "_photo.bmp", ImageFormat.Bmp);
                 backG.Dispose();
 
             }
@@ -1085,7 +1085,7 @@ namespace examPrint
                 g.DrawImage(bm, 50, 50, 235, 295);
                 ms.Close();
                 //结束保存临时背景图片文件
-                backG.Save(Application.StartupPath + "\\image\\" + currCardInfo.IDNumber + "_photo.jpg", ImageFormat.Jpeg);
+                backG.Save(Application.StartupPath + "\\image\\" + currCardInfo.IDNumber + "_photo.bmp", ImageFormat.Bmp);
                 backG.Dispose();
                 g.Dispose();
                 g = null;
@@ -1111,7 +1111,7 @@ namespace examPrint
                 Font font1 = new Font(pfc.Families[0], 25, FontStyle.Bold);// 构造一个字体(文字)
 
                 //新建一张图片
-                Bitmap bitMap = new Bitmap(1016, 648, PixelFormat.Format32bppRgb);
+                Bitmap bitMap = new Bitmap(1016, 648, PixelFormat.Format24bppRgb);
                 //创建一个绘图区域
                 Graphics g = Graphics.FromImage(bitMap);
                 g.Clear(Color.White);
@@ -1121,7 +1121,7 @@ namespace examPrint
                 //图片颜色质量重新设置
                 bitMap = transFrom24To8(bitMap);
                 //结束保存临时背景图片文件
-                bitMap.Save(Application.StartupPath + "\\image\\" + idcard + "_back.jpg", ImageFormat.Jpeg);
+                bitMap.Save(Application.StartupPath + "\\image\\" + idcard + "_back.bmp", ImageFormat.Bmp);
                 g.Dispose();
                 bitMap.Dispose();
                 bitMap = null;
