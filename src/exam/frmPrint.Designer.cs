@@ -824,6 +824,7 @@ namespace examPrint
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "制证";
             this.Load += new System.EventHandler(this.frmPrint_Load);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmPrint_FormClosing);
             this.groupBox1.ResumeLayout(false);
             this.groupBox2.ResumeLayout(false);
             this.groupBox2.PerformLayout();

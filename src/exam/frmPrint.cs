@@ -85,7 +85,7 @@ namespace examPrint
             }
             rdoPrinter.Checked = true;
             initPrinter();
-            if (printHelper.checkPrintstatus(cmbPrinter.SelectedItem.ToString(), ref strPrinterStatus))
+            if (cmbPrinter.SelectedItem != null && printHelper.checkPrintstatus(cmbPrinter.SelectedItem.ToString(), ref strPrinterStatus))
             {
                 printerName = cmbPrinter.SelectedItem.ToString();
             }
@@ -185,6 +185,16 @@ namespace examPrint
             Close();
         }
 
+        private void frmPrint_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            //等待打印线程结束后再关闭窗口
+            threadAbortFlag = true;
+            while (threadPrint != null && !threadPrint.Join(100))
+            {
+                Application.DoEvents();
+            }
+        }
+
         private void btnPause_Click(object sender, EventArgs e)
         {
             if (makeBrakFlag)
@@ -244,6 +254,8 @@ namespace examPrint
                 {
                     logHelper.info("[error]", "生成素材错误" + ex2.Message);
                     displayMsg("生成打印素材时出现错误");
+                    enableStartBtn();
+                    disablePauseBtn();
                     return;
                 }
             }
@@ -251,13 +263,13 @@ namespace examPrint
             displayMsg("打印准备完成，开始打印");
             for (int j = currPosition; j < dgvCardInfo.Rows.Count; j++)
             {
+                while (makeBrakFlag && !threadAbortFlag)
+                {
+                    Thread.Sleep(1000);
+                }
                 if (threadAbortFlag)
                 {
                     break;
-                }
-                while (makeBrakFlag)
-                {
-                    Thread.Sleep(1000);
                 }
                 cardInfo card = (cardInfo)dgvCardInfo.Rows[j].DataBoundItem;
                 displayStudentName(card.name);
@@ -325,9 +337,13 @@ namespace examPrint
                             {
                                 displayMsg("打印机出现问题：" + printHelper.printerStatusInfo(string.Format("0x{0:X8}", printerErrCode)));
                                 printerBug = true;
+                                enableStartBtn();
+                                disablePauseBtn();
                                 return;
                             }
                         }
+                        //打印失败，重新打印当前证书
+                        j--;
                     }
                     else
                     {
@@ -379,6 +395,8 @@ namespace examPrint
                                 else
                                 {
                                     displayMsg("打印机出现问题：" + printHelper.printerStatusInfo(string.Format("0x{0:X8}", printerErrCode)));
+                                    enableStartBtn();
+                                    disablePauseBtn();
                                     return;
                                 }
                             }

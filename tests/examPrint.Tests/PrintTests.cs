@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using examPrint.model;
 using examPrint.util;
@@ -50,6 +51,60 @@ namespace examPrint.Tests
                 FormHelper.Field<RadioButton>(dialog, "rdoUsb").Checked = true;
                 Assert.Equal("HiTi CS-200e", FormHelper.Field<TextBox>(dialog, "txtUsb").Text);
                 Assert.Equal("打印机就绪", FormHelper.Field<TextBox>(dialog, "txtPrinterStatus").Text);
+            }
+        }
+
+        /// <summary>Opens the dialog on PX02's people, all ticked, and clicks 开始.</summary>
+        private static frmPrint StartPrinting(Action<List<cardInfo>> change)
+        {
+            List<cardInfo> cards = FormHelper.CardsOf("PX02");
+            cards.ForEach(c => c.boolSelected = true);
+            change(cards);
+            frmPrint dialog = new frmPrint { cardInfos = cards };
+            dialog.Show();
+            FormHelper.Handle(dialog, "btnStart_Click", EventArgs.Empty);
+            return dialog;
+        }
+
+        /// <summary>Pumps the messages the print thread waits on, until the condition holds (30 s at most).</summary>
+        private static void PumpUntil(Func<bool> done)
+        {
+            for (int i = 0; i < 600 && !done(); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(50);
+            }
+        }
+
+        [Fact]
+        public void AFailedCardDrawingEndsTheRunAndLetsItStartAgain()
+        {
+            using (frmPrint dialog = StartPrinting(cards => cards[0].photoImgData = new byte[] { 0 }))
+            {
+                Thread thread = FormHelper.Field<Thread>(dialog, "threadPrint");
+                PumpUntil(() => !thread.IsAlive);
+                Assert.Contains("生成打印素材时出现错误", FormHelper.Field<ListBox>(dialog, "lstInfo").Items.Cast<string>());
+                Assert.True(FormHelper.Field<Button>(dialog, "btnStart").Enabled);
+                Assert.False(FormHelper.Field<Button>(dialog, "btnPause").Enabled);
+            }
+        }
+
+        [Fact]
+        public void BackWhilePausedEndsThePrintThreadBeforeTheDialogCloses()
+        {
+            // The print thread draws the cards with the font in the program's folder, into its image folder.
+            Directory.CreateDirectory(Path.Combine(Application.StartupPath, "image"));
+            string font = Path.Combine(Application.StartupPath, "SourceHanSansCN-Normal.ttf");
+            if (!File.Exists(font)) File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SourceHanSansCN-Normal.ttf"), font);
+
+            using (frmPrint dialog = StartPrinting(cards => { }))
+            {
+                ListBox info = FormHelper.Field<ListBox>(dialog, "lstInfo");
+                FormHelper.Handle(dialog, "btnPause_Click", EventArgs.Empty);
+                PumpUntil(() => info.Items.Contains("打印准备完成，开始打印"));
+                FormHelper.Handle(dialog, "btnBack_Click", EventArgs.Empty);
+                Assert.False(FormHelper.Field<Thread>(dialog, "threadPrint").IsAlive);
+                Assert.DoesNotContain(info.Items.Cast<string>(), m => m.StartsWith("正在打印"));
             }
         }
 
