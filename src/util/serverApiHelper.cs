@@ -27,10 +27,10 @@ namespace examPrint.util
         {
             bool isSuccess = false;
             Dictionary<string, string> parameter = new Dictionary<string, string>();
-            string loginUr = ConfigurationManager.AppSettings["loginUrl"];
+            string loginUrl = ConfigurationManager.AppSettings["loginUrl"];
             parameter.Add("userCode", userCode);
             parameter.Add("password", password);
-            JObject jo = JsonConvert.DeserializeObject(httpHelper.doHttpPost(loginUr, parameter)) as JObject;
+            JObject jo = JsonConvert.DeserializeObject(httpHelper.doHttpPost(loginUrl, parameter)) as JObject;
             if (jo["key"].ToString() == "00")
             {
                 isSuccess = true;
@@ -56,9 +56,9 @@ namespace examPrint.util
         {
             bool isSuccess = false;
             Dictionary<string, string> parameter = new Dictionary<string, string>();
-            string orgInfoUrl1 = ConfigurationManager.AppSettings["OrgInfo"];
+            string orgInfoUrl = ConfigurationManager.AppSettings["OrgInfo"];
             parameter.Add("userCode", userCode);
-            JObject jo = JsonConvert.DeserializeObject(httpHelper.doHttpPost(orgInfoUrl1, parameter)) as JObject;
+            JObject jo = JsonConvert.DeserializeObject(httpHelper.doHttpPost(orgInfoUrl, parameter)) as JObject;
             string flag = jo["flag"].ToString();
             if (flag == "1")
             {
@@ -93,13 +93,13 @@ namespace examPrint.util
         {
             bool isSuccess = false;
             Dictionary<string, string> parameter = new Dictionary<string, string>();
-            string strUrl11 = ConfigurationManager.AppSettings["classInfo"];
+            string classInfoUrl = ConfigurationManager.AppSettings["classInfo"];
             parameter.Add("userCode", userCode);
             parameter.Add("trainYear", year);
             parameter.Add("trainMonth", month);
             parameter.Add("trainUnitId", orgId);
             parameter.Add("userTypeId", userTypeId);
-            JObject jo = JsonConvert.DeserializeObject(httpHelper.doHttpPost(strUrl11, parameter)) as JObject;
+            JObject jo = JsonConvert.DeserializeObject(httpHelper.doHttpPost(classInfoUrl, parameter)) as JObject;
             string flag = jo["flag"].ToString();
             if (flag == "1")
             {
@@ -199,7 +199,6 @@ namespace examPrint.util
                             Bitmap bmp = Resources.nopersonPhoto;
                             MemoryStream ms = new MemoryStream();
                             bmp.Save(ms, ImageFormat.Bmp);
-                            BinaryReader br = new BinaryReader(ms);
                             pn.photoImgData = ms.ToArray();
                             ms.Close();
                         }
