@@ -48,7 +48,7 @@ namespace examPrint
                 sumCount = cardInfos.Count;
                 txtSumCount.Text = sumCount.ToString();
                 txtRemainCount.Text = sumCount.ToString();
-                txtTime.Text = formatLongToTimeStr(printSecond * Convert.ToDouble(sumCount));
+                txtTime.Text = formatLongToTimeStr(printSecond * sumCount);
                 btnStart.Enabled = true;
             }
             rdoPrinter.Checked = true;

@@ -1220,8 +1220,8 @@ namespace examPrint.util
                 for (int i = 0; i < data.Width * 3; i = i + 3) //扫描列处理
                 {
                     //转换为灰度值
-                    grayvalue = (double)bs[j * data.Stride + i + 2] * 0.299 + (double)bs[j *
-                    data.Stride + i + 1] * 0.578 + (double)bs[j * data.Stride + i] * 0.114;
+                    grayvalue = bs[j * data.Stride + i + 2] * 0.299 + bs[j *
+                    data.Stride + i + 1] * 0.578 + bs[j * data.Stride + i] * 0.114;
 
                     newbs[j * newdata.Stride + i / 3] = (byte)grayvalue;
 

@@ -14,13 +14,12 @@ namespace examPrint.util
         {
             QRCodeEncoder qrCodeEncoder = new QRCodeEncoder();
             qrCodeEncoder.QRCodeEncodeMode = QRCodeEncoder.ENCODE_MODE.BYTE;
-            qrCodeEncoder.QRCodeScale = Convert.ToInt32("4");
-            qrCodeEncoder.QRCodeVersion = Convert.ToInt32("0");
+            qrCodeEncoder.QRCodeScale = 4;
+            qrCodeEncoder.QRCodeVersion = 0;
             qrCodeEncoder.QRCodeErrorCorrect = QRCodeEncoder.ERROR_CORRECTION.M;
             try
             {
-                Bitmap bt = qrCodeEncoder.Encode(content,System.Text.Encoding.UTF8);
-                return bt;
+                return qrCodeEncoder.Encode(content,System.Text.Encoding.UTF8);
             }
             catch (System.IndexOutOfRangeException)
             {
