@@ -99,10 +99,10 @@ namespace examPrint
                 }
                 string currentYear = cmbYear.SelectedItem.ToString();
                 string currentMonth = cmbMonth.SelectedValue.ToString();
-                string orgCode = cmbOrg.SelectedValue.ToString();
-                string userType = cmbUserType.SelectedValue.ToString();
+                string orgId = cmbOrg.SelectedValue.ToString();
+                string userTypeId = cmbUserType.SelectedValue.ToString();
                 // 获取培训班信息
-                if (serverApiHelper.getClassInfo(currentYear, currentMonth, common.userCode, orgCode,userType, ref errMsg, ref infos))
+                if (serverApiHelper.getClassInfo(currentYear, currentMonth, common.userCode, orgId,userTypeId, ref errMsg, ref infos))
                 {
                     if (infos.Count == 0)
                     {
@@ -288,8 +288,8 @@ namespace examPrint
         private void btnSearch_Click(object sender, EventArgs e)
         {
             // 检查身份证号输入栏位
-            string pvData = txtIDNum.Text.Trim();
-            if (pvData == string.Empty)
+            string idNumber = txtIDNum.Text.Trim();
+            if (idNumber == string.Empty)
             {
                 MessageBox.Show("请输入要查询的身份证号码", "警告", MessageBoxButtons.OK,
                         MessageBoxIcon.Warning);
@@ -315,7 +315,7 @@ namespace examPrint
                 {
                     List<cardInfo> infos = new List<cardInfo>();
                     string errMsg = string.Empty;
-                    if (serverApiHelper.getCardInfo(common.userCode, "",pvData, ref errMsg, ref infos))
+                    if (serverApiHelper.getCardInfo(common.userCode, "",idNumber, ref errMsg, ref infos))
                     {
                         dgvCardInfo.DataSource = new BindingList<cardInfo>(infos);
                         txtSearchCnt.Text = infos.Count.ToString();
