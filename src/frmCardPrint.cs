@@ -18,7 +18,7 @@ namespace examPrint
         private Thread threadPrint;
         private int currPosition; //当前处理的数据位置
         private int sumCount;
-        private bool makeBrakFlag = false; //卡制作是否暂停
+        private bool pauseFlag = false; //卡制作是否暂停
         private bool printerBug = false;//打印机是否故障
         private bool threadCloseFlag = false;//打印子线程是否关闭
         public List<examPrint.model.cardInfo> cardInfos { get; set; }
@@ -139,7 +139,7 @@ namespace examPrint
             //创建多线程
             if (threadPrint != null)
             {
-                makeBrakFlag = false;
+                pauseFlag = false;
             }
             else
             {
@@ -159,11 +159,11 @@ namespace examPrint
             for (int i = currPosition; i < dgvCardInfo.Rows.Count; i++)
             {
                 //判断是否暂停
-                if (makeBrakFlag == true)
+                if (pauseFlag == true)
                 {
                     lstInfo.Items.Add("打印暂停");
                     setListDisPlay(lstInfo);
-                    while (makeBrakFlag == true)
+                    while (pauseFlag == true)
                     {
                         Thread.Sleep(2000);
                     }
@@ -423,15 +423,15 @@ namespace examPrint
                 {
                     Console.WriteLine("UnKnown");
                 }
-                Console.WriteLine("线程状态：" + makeBrakFlag.ToString());
-                if (makeBrakFlag == true)  //恢复状态
+                Console.WriteLine("线程状态：" + pauseFlag.ToString());
+                if (pauseFlag == true)  //恢复状态
                 {
                     if ((threadPrint.ThreadState & (System.Threading.ThreadState.SuspendRequested | System.Threading.ThreadState.Suspended)) != 0)
                     {
                         Console.WriteLine("恢复");
                         threadPrint.Resume();
                         btnPause.Text = "暂停";
-                        makeBrakFlag = false;
+                        pauseFlag = false;
                     }
                 }
                 else //暂停状态
@@ -440,7 +440,7 @@ namespace examPrint
                     {
                         Console.WriteLine("暂停");
                         threadPrint.Suspend();
-                        makeBrakFlag = true;
+                        pauseFlag = true;
                         btnPause.Enabled = true;
                         btnPause.Text = "恢复";
                         btnStart.Enabled = false;

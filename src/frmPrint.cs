@@ -39,7 +39,7 @@ namespace examPrint
         /// <summary>
         /// 暂停标识
         /// </summary>
-        private bool makeBrakFlag = false;
+        private bool pauseFlag = false;
         /// <summary>
         /// 打印机故障标识
         /// </summary>
@@ -139,7 +139,7 @@ namespace examPrint
             {
                 //初始化准备工作
                 threadAbortFlag = false;
-                makeBrakFlag = false;
+                pauseFlag = false;
                 lstInfo.Items.Clear();
                 deletePrintFile();
                 //开始打印
@@ -197,15 +197,15 @@ namespace examPrint
 
         private void btnPause_Click(object sender, EventArgs e)
         {
-            if (makeBrakFlag)
+            if (pauseFlag)
             {
-                makeBrakFlag = false;
+                pauseFlag = false;
                 lstInfo.Items.Add("打印恢复");
                 btnPause.Text = "暂停";
             }
             else
             {
-                makeBrakFlag = true;
+                pauseFlag = true;
                 lstInfo.Items.Add("打印中断");
                 btnPause.Text = "恢复";
             }
@@ -263,7 +263,7 @@ namespace examPrint
             displayMsg("打印准备完成，开始打印");
             for (int j = currPosition; j < dgvCardInfo.Rows.Count; j++)
             {
-                while (makeBrakFlag && !threadAbortFlag)
+                while (pauseFlag && !threadAbortFlag)
                 {
                     Thread.Sleep(1000);
                 }
