@@ -184,10 +184,11 @@ namespace examPrint.util
                         {
                             try
                             {
-                                WebClient wc = new WebClient();
-                                byte[] photoData = wc.DownloadData(ConfigurationManager.AppSettings["serverUrl"] + pn.photo);
-                                pn.photoImgData = photoData;
-                                wc.Dispose();
+                                using (WebClient wc = new WebClient())
+                                {
+                                    byte[] photoData = wc.DownloadData(ConfigurationManager.AppSettings["serverUrl"] + pn.photo);
+                                    pn.photoImgData = photoData;
+                                }
                             }
                             catch (Exception)
                             {
@@ -201,6 +202,7 @@ namespace examPrint.util
                             bmp.Save(ms, ImageFormat.Bmp);
                             pn.photoImgData = ms.ToArray();
                             ms.Close();
+                            bmp.Dispose();
                         }
                         pn.qrCode = item["CODE"] == null ? "" : item["CODE"].ToString();
                         pn.field1 = item["field1"] == null ? "" : item["field1"].ToString();
@@ -210,10 +212,11 @@ namespace examPrint.util
                             try
                             {
                                 string qrCodeUrl = ConfigurationManager.AppSettings["serverUrl"] + "/upload/gjjQrcode/ty/" + pn.classCode + "/" + pn.field1 + "_" + pn.IDNumber + ".jpg";
-                                WebClient wc = new WebClient();
-                                byte[] qrCode = wc.DownloadData(qrCodeUrl);
-                                pn.qrcodeImgData = qrCode;
-                                wc.Dispose();
+                                using (WebClient wc = new WebClient())
+                                {
+                                    byte[] qrCode = wc.DownloadData(qrCodeUrl);
+                                    pn.qrcodeImgData = qrCode;
+                                }
                             }
                             catch (Exception)
                             {
