@@ -326,6 +326,9 @@ namespace examPrint
                     if (PavoApi.PAVO_PrintOneCard(printerName, param, pulsePower) != 0)
                     {
                         displayMsg(card.name + "证书打印失败");
+                        if (frontImage != null) frontImage.Dispose();
+                        if (photoImage != null) photoImage.Dispose();
+                        if (backImage != null) backImage.Dispose();
                         PavoApi.PAVO_CheckPrinterStatus(printerName, ref printerErrCode);
                         if (printerErrCode > 0)
                         {
@@ -438,7 +441,9 @@ namespace examPrint
             {
                 lstInfo.Items.Add(msg);
 
-                int iWidth = (int)lstInfo.CreateGraphics().MeasureString(lstInfo.Items[lstInfo.Items.Count - 1].ToString(), lstInfo.Font).Width;
+                Graphics g = lstInfo.CreateGraphics();
+                int iWidth = (int)g.MeasureString(lstInfo.Items[lstInfo.Items.Count - 1].ToString(), lstInfo.Font).Width;
+                g.Dispose();
                 if (iWidth > listBoxWidth)
                 {
                     listBoxWidth = iWidth;
@@ -588,14 +593,14 @@ namespace examPrint
             double minute = 0;
             double second = 0;
 
-            second = time / 1000;
+            second = Math.Round(time / 1000);
 
-            if (second > 60)
+            if (second >= 60)
             {
                 minute = Math.Floor(second / 60);
                 second = second % 60;
             }
-            if (minute > 60)
+            if (minute >= 60)
             {
                 hour = Math.Floor(minute / 60);
                 minute = minute % 60;
