@@ -942,6 +942,7 @@ namespace examPrint.util
                 qrCodeImg = gen.CreateQRCode(currCardInfo.qrCode);
 
                 g.DrawImage(qrCodeImg, 745, 390, 180, 180);
+                qrCodeImg.Dispose();
                 g.Dispose();
 
 
@@ -1069,6 +1070,7 @@ namespace examPrint.util
                 MemoryStream ms = new MemoryStream(currCardInfo.photoImgData);
                 Bitmap img_photo = new Bitmap(ms);
                 g.DrawImage(img_photo, 50, 50, 235, 295);              
+                img_photo.Dispose();
                 ms.Close();
                 g.Dispose();
                 img_1.Save(this.s_imgPath + currCardInfo.IDNumber + "_photo.bmp", ImageFormat.Bmp);
