@@ -279,6 +279,7 @@ namespace examPrint
             BindingList<cardInfo> ptrList = (BindingList<cardInfo>)dgvCardInfo.DataSource;
             prtPage.cardInfos =  ptrList.ToList<cardInfo>();
             prtPage.ShowDialog();
+            prtPage.Dispose();
         }
         /// <summary>
         /// 按身份证号查询按钮
