@@ -210,12 +210,12 @@ namespace examPrint
         {
             string frontBmpPath = string.Empty;
             uint status = 0;
+            Bitmap frontBmp = null;
+            Bitmap photoBmp = null;
+            Bitmap backBmp = null;
             try
             {
                 //设置打印参数
-                Bitmap frontBmp = null;
-                Bitmap photoBmp = null;
-                Bitmap backBmp = null;
                 PavoCardSDK.HITI_CARD_PRINT_PARAMETER printParameter = new PavoCardSDK.HITI_CARD_PRINT_PARAMETER();
                 PavoCardSDK.HITI_HEATING_ENERGY heatEnergy = new PavoCardSDK.HITI_HEATING_ENERGY();
                 printParameter.byOrientation = 2;
@@ -315,6 +315,11 @@ namespace examPrint
                     txtTime.Text = formatLongToTimeStr(printSecond * Convert.ToDouble(txtRemainCount.Text));
                     return;
                 }
+                //打印证书
+                if (PavoCardSDK.PavoApi.PAVO_PrintOneCard(printerName, printParameter, heatEnergy) != 0)
+                {
+                    throw new Exception(currCardInfo.name + "证书打印失败");
+                }
                 //销毁素材图片
                 printParameter = null;
                 if (frontBmp != null)
@@ -372,6 +377,9 @@ namespace examPrint
                 MessageBox.Show(ex.Message, "打印错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 logHelper.info("[warning]", currCardInfo.name + "[" + currCardInfo.IDNumber + "]打印出现问题：" + ex.Message);
                 printerBug = true;
+                if (frontBmp != null) frontBmp.Dispose();
+                if (photoBmp != null) photoBmp.Dispose();
+                if (backBmp != null) backBmp.Dispose();
             }
         }
 
@@ -1050,6 +1058,7 @@ namespace examPrint
                 qrCodeHelper qr = new qrCodeHelper();
                 qrCode_bmp = qr.CreateQRCode(currCardInfo.qrCode);
                 g.DrawImage(qrCode_bmp, 735, 390, 180, 180);
+                qrCode_bmp.Dispose();
                 //结束保存临时背景图片文件
                 g.Dispose();
                 backG.Save(Application.StartupPath + "\\image\\" + currCardInfo.IDNumber + "_photo.bmp", ImageFormat.Bmp);
@@ -1083,6 +1092,7 @@ namespace examPrint
                 Bitmap bm = new Bitmap(ms);
                 //打印到背景
                 g.DrawImage(bm, 50, 50, 235, 295);
+                bm.Dispose();
                 ms.Close();
                 //结束保存临时背景图片文件
                 backG.Save(Application.StartupPath + "\\image\\" + currCardInfo.IDNumber + "_photo.bmp", ImageFormat.Bmp);
@@ -1119,10 +1129,12 @@ namespace examPrint
                 int x = (1016 - backInfo.Length * 37) / 2;
                 g.DrawString(backInfo, font1, strBrush, new Point(x, 500));
                 //图片颜色质量重新设置
+                Bitmap bitMap24 = bitMap;
                 bitMap = transFrom24To8(bitMap);
                 //结束保存临时背景图片文件
                 bitMap.Save(Application.StartupPath + "\\image\\" + idcard + "_back.bmp", ImageFormat.Bmp);
                 g.Dispose();
+                bitMap24.Dispose();
                 bitMap.Dispose();
                 bitMap = null;
             }
@@ -1171,18 +1183,18 @@ namespace examPrint
 
         private string formatLongToTimeStr(double time)
         {
-            double hour = 0; //获取小时     此时返回的时分秒带小数
+            double hour = 0; //获取小时
             double minute = 0; //获取分钟
             double second = 0; //获取秒数
-            second = time / 1000;
-            if (second > 60)
+            second = Math.Round(time / 1000);
+            if (second >= 60)
             {
-                minute = second / 60.0;
+                minute = Math.Floor(second / 60.0);
                 second %= 60;
             }
-            if (minute > 60)
+            if (minute >= 60)
             {
-                hour = minute / 60.0;
+                hour = Math.Floor(minute / 60.0);
                 minute %= 60;
             }
             return Convert.ToInt32(hour).ToString() + "小时" + Convert.ToInt32(minute).ToString() + "分钟" + Convert.ToInt32(second).ToString() + "秒";
